@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class Level_Trigger : MonoBehaviour {
+	public GameObject[] level;
+	public int level_qty=1;
+	public float distance;
+	
+	public GameObject player;
+	
+	void Start () {
+		transform.parent.transform.name = "level";
+		player = GameObject.Find ("Player");
+	}
+	
+	public void OnTriggerEnter(Collider other) {
+		
+		// Tag comparison is case-sensitive, so the player needs the lowercase tag "player".
+		if (other.transform.tag == "player") {
+			
+			// Range with ints excludes the upper bound, so level_qty must not exceed the array
+			// length.
+			GameObject levels = Instantiate(level[Random.Range (0,level_qty)]);
+			
+			// New section is placed distance units past this section along z.
+			levels.transform.position = new Vector3 (levels.transform.position.x,levels.transform.position.y,transform.parent.transform.position.z + distance);
+			levels.name = "level";
+		}
+	}
+	
+}

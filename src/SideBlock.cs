@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// Keeps this object level with the player along z so it travels beside the rider.
+/// </summary>
+public class SideBlock : MonoBehaviour {
+
+	public GameObject player;
+	
+	void  Start (){}
+	
+	
+
+	void  Update (){
+		
+		if(player==null)
+		{
+		player = GameObject.Find("Player");
+		}
+		float z = player.transform.position.z;
+		transform.position = new Vector3(transform.position.x, transform.position.y, z);
+	
+	}
+	
+}
