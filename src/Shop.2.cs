@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 [System.Serializable]
-public class Shop : MonoBehaviour
+public partial class Shop : MonoBehaviour
 {
 	public int player_object_qty = 5;
 	public static int player_object = 1;
@@ -56,6 +56,7 @@ public class Shop : MonoBehaviour
 
 		player_object_06 = PlayerPrefs.GetInt("player_object_06");
 
+		Player_Object_Update ();
 	}
 
 

@@ -3,10 +3,6 @@ using UnityEngine;
 public partial class Shop : MonoBehaviour {
 
 	public GameObject player_01, player_02, player_03, player_04, player_05, player_06; 
-	void Start () {
-		player_object=PlayerPrefs.GetInt ("player_object");
-		Player_Object_Update ();
-	}
 	
 	public void Player_Object_Update (){
 		
