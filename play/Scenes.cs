@@ -283,7 +283,7 @@ public static class Scenes
     static GameObject Speed()
     {
         var pickup = Obj("Speed", null, 0, 1, 0);
-        Box<Collider>(pickup, 3, 3, 6, true);
+        Box<Collider>(pickup, 8, 3, 6, true);
         pickup.AddComponent<Speed>();
         Surpass(pickup, 20);
         return Engine.Prefab(pickup);
@@ -306,6 +306,7 @@ public static class Scenes
         var restart = ScoreTable("Canvas_ScoreTable_Restart", false, Loading(false, true));
         var next = ScoreTable("Canvas_ScoreTable_Next", true, Loading(true, false));
         var bike = Bike(1, restart);
+        bike.transform.position = new Vector3(-10, 0.6f, 0);
 
         var camera = Obj("Main Camera", null, 0, 5, -10);
         camera.tag = "MainCamera";
