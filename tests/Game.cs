@@ -39,6 +39,13 @@ public class Game
         return log.ToString().Substring(start);
     }
 
+    // Repeats a command until the condition holds; false if it never did.
+    public bool Until(string command, Func<bool> done, int times = 1000)
+    {
+        for (int i = 0; i < times && !done(); i++) Do(command);
+        return done();
+    }
+
     public string Level(int level)
     {
         return Do("wait 3", "click Canvas_MainMenu Play", "wait 0.1", "click Canvas_City(Clone) Button_0" + level, "wait 0.3");
