@@ -43,7 +43,7 @@ public static class Scenes
         return go;
     }
 
-    static T Box<T>(GameObject go, float x, float y, float z, bool trigger) where T : Collider
+    static T Box<T>(GameObject go, float x, float y, float z, bool trigger) where T : Collider, new()
     {
         var box = go.AddComponent<T>();
         box.size = new Vector3(x, y, z);

@@ -38,7 +38,7 @@ public class RaceEndTests
         Assert.InRange(most_ahead, 1, 4);
         Assert.Contains("Challenger Crashed", game.log.ToString());
         var crashed = Rivals().First(r => r.crashed);
-        Assert.Contains("Fire(Clone)", Enumerable.Range(0, crashed.transform.childCount).Select(i => crashed.transform.GetChild(i).name));
+        Assert.Contains(Engine.live, g => g.name == "Fire(Clone)" && g.transform.parent == crashed.transform);
         Assert.Equal(0, crashed.speed);
 
         var rival_name = Rivals().First(r => !r.crashed).name;

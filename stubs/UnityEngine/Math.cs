@@ -12,7 +12,6 @@ namespace UnityEngine
 
         public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
         public static Vector3 one { get { return new Vector3(1, 1, 1); } }
-        public static Vector3 up { get { return new Vector3(0, 1, 0); } }
         public static Vector3 right { get { return new Vector3(1, 0, 0); } }
         public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
 
@@ -32,8 +31,6 @@ namespace UnityEngine
             float length = step.magnitude;
             return length <= max_delta || length == 0 ? target : current + step / length * max_delta;
         }
-
-        public override string ToString() { return "(" + x.ToString("f2") + ", " + y.ToString("f2") + ", " + z.ToString("f2") + ")"; }
     }
 
     public struct Quaternion

@@ -49,14 +49,13 @@ namespace UnityEngine
 
         internal GameObject() { }
 
+        // The host gives UI objects a RectTransform: new GameObject(name, typeof(RectTransform)).
         public GameObject(string name, params Type[] components)
         {
             this.name = name;
             t = Array.IndexOf(components, typeof(RectTransform)) >= 0 ? new RectTransform() : new Transform();
             t.go = this;
             Engine.live.Add(this);
-            foreach (var type in components)
-                if (type != typeof(RectTransform)) AddComponent(type);
         }
 
         public Transform transform { get { return t; } }
@@ -68,11 +67,9 @@ namespace UnityEngine
             get { return !destroyed && active_self && (t.p == null || t.p.go.activeInHierarchy); }
         }
 
-        public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-
-        public Component AddComponent(Type type)
+        public T AddComponent<T>() where T : Component, new()
         {
-            var c = (Component)Activator.CreateInstance(type);
+            var c = new T();
             c.go = this;
             components.Add(c);
             if (!template && !Engine.building && activeInHierarchy) Engine.Awake(c);
@@ -117,7 +114,7 @@ namespace UnityEngine
 
         public GameObject gameObject { get { return go; } }
         public Transform transform { get { return go.t; } }
-        public string tag { get { return go.tag; } set { go.tag = value; } }
+        public string tag { get { return go.tag; } }
         public T GetComponent<T>() where T : class { return go.GetComponent<T>(); }
 
         public void SendMessage(string method, SendMessageOptions options = SendMessageOptions.RequireReceiver)

@@ -123,17 +123,12 @@ namespace UnityEngine
         public AudioClip clip;
         public float pitch = 1;
         public bool playOnAwake;
-        public bool isPlaying;
 
         internal override void Awake_Engine() { if (playOnAwake) Play(); }
 
-        public void Play()
-        {
-            isPlaying = true;
-            Engine.Log("sound " + go.name + ": " + (clip == null ? "none" : clip.name));
-        }
+        public void Play() { Engine.Log("sound " + go.name + ": " + (clip == null ? "none" : clip.name)); }
 
-        public void Stop() { isPlaying = false; }
+        public void Stop() { }
 
         public void PlayOneShot(AudioClip clip) { Engine.Log("sound " + go.name + ": " + (clip == null ? "none" : clip.name)); }
     }

@@ -28,7 +28,6 @@ namespace UnityEngine
         }
 
         public Transform root { get { return p == null ? this : p.root; } }
-        public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
 
         public Vector3 localPosition { get { return local_position; } set { local_position = value; } }
