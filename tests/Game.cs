@@ -51,6 +51,14 @@ public class Game
         return Do("wait 3", "click Canvas_MainMenu Play", "wait 0.1", "click Canvas_City(Clone) Button_0" + level, "wait 0.3");
     }
 
+    // Level 2 on seed 3: boost, steer into a traffic lane and ride until the crash.
+    public bool Crash()
+    {
+        Level(2);
+        Do("wait 2.5", "touch 600 2", "touch 600 0.4 0.5", "touch 600 1");
+        return Until("touch 600 0.2", () => global::Player.crashed, 100);
+    }
+
     public string Shop()
     {
         return Do("wait 3", "click Canvas_MainMenu Shop", "wait 0.1");

@@ -137,9 +137,7 @@ public class RaceEndTests
         string prefs = Path.GetTempFileName();
         File.WriteAllText(prefs, "record 99999\nlevel 2\n");
         var game = new Game(prefs, seed: 3);
-        game.Level(2);
-        game.Do("wait 2.5", "touch 600 2", "touch 600 0.4 0.5", "touch 600 1");
-        game.Until("touch 600 0.2", () => global::Player.crashed, 100);
+        game.Crash();
         game.Do("wait 1.5");
         Assert.Equal("BEST: 99999", Text("Record"));
         Assert.Equal(2, Controller.level);

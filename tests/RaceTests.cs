@@ -148,9 +148,7 @@ public class RaceTests
     public void Riding_into_a_vehicles_back_crashes_once_and_shows_the_restart_table()
     {
         var game = new Game(seed: 3);
-        game.Level(2);
-        game.Do("wait 2.5", "touch 600 2", "touch 600 0.4 0.5", "touch 600 1");
-        Assert.True(game.Until("touch 600 0.2", () => global::Player.crashed, 100));
+        Assert.True(game.Crash());
         Assert.False(Controller.can_play);
         Assert.Equal(0, global::Player.speed);
         Assert.Contains("sound Audio_Crash(Clone): crash", game.log.ToString());

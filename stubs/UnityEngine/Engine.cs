@@ -138,18 +138,8 @@ namespace UnityEngine
             for (var type = c.GetType(); type != typeof(object); type = type.BaseType)
                 foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (typeof(Object).IsAssignableFrom(f.FieldType))
-                    {
-                        if (f.GetValue(c) is Object value && map.TryGetValue(value, out Object copy)) f.SetValue(c, copy);
-                    }
-                    else if (f.FieldType.IsArray && typeof(Object).IsAssignableFrom(f.FieldType.GetElementType())
-                             && f.GetValue(c) is Array array && array.Cast<Object>().Any(o => o is not null && map.ContainsKey(o)))
-                    {
-                        var remapped = (Array)array.Clone();
-                        for (int i = 0; i < remapped.Length; i++)
-                            if (remapped.GetValue(i) is Object o && map.TryGetValue(o, out Object copy)) remapped.SetValue(copy, i);
-                        f.SetValue(c, remapped);
-                    }
+                    if (typeof(Object).IsAssignableFrom(f.FieldType) && f.GetValue(c) is Object value && map.TryGetValue(value, out Object copy))
+                        f.SetValue(c, copy);
                 }
         }
 
@@ -193,8 +183,7 @@ namespace UnityEngine
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
-            var co = new Coroutine { owner = owner };
-            co.stack.Push(routine);
+            var co = new Coroutine { owner = owner, routine = routine };
             if (Step(co)) coroutines.Add(co);
             return co;
         }
@@ -202,33 +191,19 @@ namespace UnityEngine
         // Runs a coroutine to its next yield; false once it has ended.
         static bool Step(Coroutine co)
         {
-            while (true)
+            try
             {
-                IEnumerator top = co.stack.Peek();
-                try
-                {
-                    if (!top.MoveNext())
-                    {
-                        co.stack.Pop();
-                        if (co.stack.Count == 0) return false;
-                        continue;
-                    }
-                }
-                catch (Exception e)
-                {
-                    string name = top.GetType().Name;
-                    LogError(e, co.owner, name.Contains('>') ? name.Substring(1, name.IndexOf('>') - 1) : name);
-                    return false;
-                }
-                if (top.Current is IEnumerator nested)
-                {
-                    co.stack.Push(nested);
-                    continue;
-                }
-                co.frame = frame;
-                co.wake = time + (top.Current is WaitForSeconds wait ? wait.seconds : 0);
-                return true;
+                if (!co.routine.MoveNext()) return false;
             }
+            catch (Exception e)
+            {
+                string name = co.routine.GetType().Name;
+                LogError(e, co.owner, name.Contains('>') ? name.Substring(1, name.IndexOf('>') - 1) : name);
+                return false;
+            }
+            co.frame = frame;
+            co.wake = time + (co.routine.Current is WaitForSeconds wait ? wait.seconds : 0);
+            return true;
         }
 
         static bool Alive(Component c)

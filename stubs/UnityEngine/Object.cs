@@ -142,7 +142,7 @@ namespace UnityEngine
     public class Coroutine
     {
         internal MonoBehaviour owner;
-        internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
+        internal IEnumerator routine;
         internal double wake;
         internal long frame;
     }
