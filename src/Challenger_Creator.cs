@@ -22,6 +22,7 @@ public class Challenger_Creator : MonoBehaviour {
 		// to them.
 		challengers_on_level=0;
 		challengers_created=0;
+		Challengers.turbo = false;
 		
 	}
 	

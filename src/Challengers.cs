@@ -41,7 +41,6 @@ public class Challengers : MonoBehaviour {
 		
 		speed = 0;
 		crashed = false;
-		turbo = false;
 		turbo_speed = 1;
 		move_horizontal = 0;
 		move_direction = 0;
@@ -55,9 +54,9 @@ public class Challengers : MonoBehaviour {
 		// Top speed grows with level: level 3 gives 76 + 3 = 79.
 		speed_max = 76 + speed_variation;
 		
-		// Finding the player is put off by a short wait.
-		yield return new WaitForSeconds(0.001f);
+		// The player is found before the first Update reads it.
 		player = GameObject.Find("Player");
+		yield return new WaitForSeconds(0.001f);
 		
 	}
 	

@@ -25,8 +25,7 @@ public class Cracked_Screen : MonoBehaviour
 
         var y3 = transform.localRotation;
 
-        // The z component of a Quaternion is set directly rather than an angle in degrees.
-        y3.z = z;
+        y3 = Quaternion.Euler(y3.eulerAngles.x, y3.eulerAngles.y, z);
 
         transform.localRotation = y3;
     }

@@ -29,9 +29,8 @@ public class HighSpeed_Controller : MonoBehaviour {
 					highspeed += 20 * Time.deltaTime;
 		
 			} else if (this.transform.parent.transform.localPosition.x > -800) {
-				// Moves world position, not localPosition, so the -800 limit compares a different
-				// space than the step.
-				this.transform.parent.transform.position -= new Vector3 (800  * Time.deltaTime, 0, 0);
+				// Slides back out to the left until x = -800.
+				this.transform.parent.transform.localPosition -= new Vector3 (800  * Time.deltaTime, 0, 0);
 			}
 		}
 		GetComponent<Text>().text = highspeed.ToString("f0");

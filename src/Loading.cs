@@ -42,17 +42,9 @@ public class Loading : MonoBehaviour {
 		
 		if (mainmenu == true) {
 			yield return new WaitForSeconds(0.2f);
-			// This branch also loads the current level rather than the main menu.
 			GameObject.Find ("Ads").SendMessage ("Show", SendMessageOptions.DontRequireReceiver);
 			yield return new WaitForSeconds(2);
-			if(Controller.level==1)
-				Application.LoadLevel("Level_01");
-			if(Controller.level==2)
-				Application.LoadLevel("Level_02");
-			if(Controller.level==3)
-				Application.LoadLevel("Level_03");
-			if(Controller.level==4)
-				Application.LoadLevel("Level_04");
+			Application.LoadLevel("MainMenu");
 		}
 	}
 }

@@ -15,12 +15,14 @@ public class Position_Controller : MonoBehaviour {
 	void Update () {
 		
 		
-		// Places 1 and 2 get special suffixes; 3 and above all read "th".
+		// Places 1, 2 and 3 get special suffixes; 4 and above all read "th".
 		if (position == 1)
 			GetComponent<Text>().text = position.ToString()+"st" ;
 		if (position == 2)
 			GetComponent<Text>().text = position.ToString()+"nd" ;
-		if (position >= 3)
+		if (position == 3)
+			GetComponent<Text>().text = position.ToString()+"rd" ;
+		if (position >= 4)
 			GetComponent<Text>().text = position.ToString()+"th" ;
 		if (Controller.can_play == true) { 
 			// Slides down at 300 units per second and clamps at y = 348.

@@ -73,6 +73,13 @@ public class MenuTests
         Assert.Null(Game.Find("Locker_04"));
         Assert.Contains("scene Level_04 (4)", game.Do("wait 0.06"));
         Assert.Equal(4, Application.loadedLevel);
+
+        // A Loading set to the main menu goes back to the menu, not into the level.
+        game = new Game();
+        game.Do("wait 3", "click Canvas_MainMenu Play", "wait 0.1", "click Canvas_City(Clone) Button_01",
+            "set Loading(Clone) start false", "set Loading(Clone) mainmenu true");
+        Assert.Contains("scene MainMenu (6)", game.Do("wait 3"));
+        Assert.Equal(6, Application.loadedLevel);
     }
 
     [Fact]

@@ -36,6 +36,7 @@ public class RaceEndTests
         Assert.Equal("11th", Text("Position"));
         Assert.True(game.Until("touch 600 0.2", () => Challenger_Creator.challengers_created == 11, 300));
         Assert.InRange(most_ahead, 1, 4);
+        Assert.DoesNotContain("NullReferenceException", game.log.ToString());
         Assert.Contains("Challenger Crashed", game.log.ToString());
         var crashed = Rivals().First(r => r.crashed);
         Assert.Contains(Engine.live, g => g.name == "Fire(Clone)" && g.transform.parent == crashed.transform);
