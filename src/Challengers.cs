@@ -63,9 +63,8 @@ public class Challengers : MonoBehaviour {
 
 	void  Update (){
 		
-		bool gt=true;
 		
-		if(Controller.can_play==gt)
+		if(Controller.can_play==true)
 		{
 			if (speed<speed_max && !crashed)
 			{
@@ -75,7 +74,7 @@ public class Challengers : MonoBehaviour {
 		}
 		
 		// After the finish it coasts down at 40 per second and stops steering.
-		if(CheckPoint_Final.finished==gt)
+		if(CheckPoint_Final.finished==true)
 		{
 			if (speed>0.01f)
 			{
@@ -95,7 +94,7 @@ public class Challengers : MonoBehaviour {
 		
 		// The turbo flag is static, so every rival boosts at once; the boost multiplier ramps
 		// between 1 and 1.2.
-		if (turbo==gt && turbo_speed<1.2f)
+		if (turbo==true && turbo_speed<1.2f)
 		{
 			turbo_speed += 10*Time.deltaTime;
 		}
@@ -156,7 +155,7 @@ public class Challengers : MonoBehaviour {
 		
 		
 		
-		if(Controller.can_play==gt)
+		if(Controller.can_play==true)
 		{
 		// Crash check is off for the first 0.1 s of play (10 per second past 1), so a rival
 		// starting from rest is not counted as crashed.
@@ -170,7 +169,7 @@ public class Challengers : MonoBehaviour {
 		
 		//Crash Ceck
 		
-		if(Controller.can_play==gt)
+		if(Controller.can_play==true)
 		{
 		
 		// When the player passes this rival the player's place improves by one, and it no longer

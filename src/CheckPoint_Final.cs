@@ -23,11 +23,10 @@ public class CheckPoint_Final : MonoBehaviour {
 
 	 IEnumerator  OnTriggerEnter ( Collider other   ){
 	
-		bool fx=true;
 		
 
 		// can_play stops this firing twice and stops it firing after a crash.
-		if((other.transform.tag=="player") && Controller.can_play==fx){
+		if((other.transform.tag=="player") && Controller.can_play==true){
 			
 			Controller.can_play = false;
 			

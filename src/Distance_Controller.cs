@@ -17,13 +17,12 @@ public class Distance_Controller : MonoBehaviour
 
     public virtual void Update()
     {
-        var _true_ = true;
 
         if (player == null) player = GameObject.Find("Player");
 
         // Physics speed divided by 8 accumulates while play is on, so 80 units/s adds 10 per
         // second.
-        if (Controller.can_play == _true_)
+        if (Controller.can_play == true)
             distance += player.GetComponent<Rigidbody>().velocity.magnitude * Time.deltaTime / 8;
 
         GetComponent<Text>().text = distance.ToString("f0");

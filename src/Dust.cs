@@ -15,12 +15,11 @@ public class Dust : MonoBehaviour {
 	
 	public IEnumerator  Check_Dust (){
 		
-		bool fx=true;
 		
 		while (true)
 		{
 			
-			if(Controller.can_play==fx)
+			if(Controller.can_play==true)
 			{
 			GetComponent<ParticleSystem>().Play ();
 			}

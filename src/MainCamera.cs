@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 
@@ -10,12 +9,11 @@ public class MainCamera : MonoBehaviour {
 
 	void  Update (){
 		
-		Boolean fx=true;
 		
 		
 		if (!Player.crashed){
 		
-			if (Player.turbo==fx && Camera.main.fieldOfView<62){
+			if (Player.turbo==true && Camera.main.fieldOfView<62){
 			
 			Camera.main.fieldOfView += 10*Time.deltaTime;
 			

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using System.Collections;
 
@@ -21,10 +20,9 @@ public class Nitro_Emitter : MonoBehaviour {
 		while (true)
 		{
 			
-		Boolean fx=true;
 		yield return new WaitForSeconds(UnityEngine.Random.Range (0.1f, 0.3f));
 
-			if(Player.turbo==fx)
+			if(Player.turbo==true)
 			{
 			
 				GameObject effect_clone;

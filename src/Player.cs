@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using System.Collections;
 
@@ -73,14 +72,13 @@ public class Player : MonoBehaviour {
 	
 	 void Update (){
 		
-		Boolean gb=true;
 
 		CharacterController controller = GetComponent<CharacterController>();
 		
 		
 		//mouse controller
 		
-		if(Controller.can_play==gb)
+		if(Controller.can_play==true)
 		{
 			if(!crashed)
 			{
@@ -123,7 +121,7 @@ public class Player : MonoBehaviour {
 				
 				
 				
-				if (turbo==gb && !braking && !crashed && speed<speed_max_turbo)
+				if (turbo==true && !braking && !crashed && speed<speed_max_turbo)
 				{
 					// Speeds up at 40 per second while boosting, up to speed_max_turbo.
 					speed += 40*Time.deltaTime;
@@ -132,7 +130,7 @@ public class Player : MonoBehaviour {
 				
 				
 				// Braking sheds 140 per second but never below 20, so the rider keeps moving.
-				if (braking==gb && !turbo && !crashed && speed>20)
+				if (braking==true && !turbo && !crashed && speed>20)
 				{
 					speed -= 140*Time.deltaTime;
 				}
@@ -157,7 +155,7 @@ public class Player : MonoBehaviour {
 				
 				if(!crashed)
 				{
-					if(mouse==gb)
+					if(mouse==true)
 						{
 						
 							// Drag steering starts only after about 0.1 s of holding, so a tap to
@@ -203,7 +201,7 @@ public class Player : MonoBehaviour {
 		
 		
 		// After the finish the rider coasts to a stop at 40 per second.
-		if(CheckPoint_Final.finished==gb)
+		if(CheckPoint_Final.finished==true)
 		{
 			if (speed>0.01f)
 				{
@@ -229,7 +227,7 @@ public class Player : MonoBehaviour {
 		local_rotation.z = turn_angle;
 		player_object.transform.localRotation = local_rotation;
 		
-		if (Controller.can_play==gb)
+		if (Controller.can_play==true)
 			{
 			// Rises 20 per second during play and resets when play stops.
 			can_crash += 20*Time.deltaTime;

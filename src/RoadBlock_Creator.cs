@@ -61,11 +61,10 @@ public class RoadBlock_Creator : MonoBehaviour
 
     public virtual void Create()
     {
-        var _true_ = true;
 
         // Nothing is spawned before the countdown sets can_play, although the threshold still
         // advances.
-        if (Controller.can_play == _true_)
+        if (Controller.can_play == true)
         {
             // Range(1, 5) gives lanes 1 to 4.
             var create_lane = Random.Range(1, 5);

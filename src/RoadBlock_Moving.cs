@@ -46,9 +46,8 @@ public class RoadBlock_Moving : MonoBehaviour
 
     public virtual void Update()
     {
-        var _true_ = true;
 
-        if (right == _true_)
+        if (right == true)
         {
             // Drifts at 0.2 local units per second.
             var x = obj.transform.localPosition.x + 0.2f * Time.deltaTime;
@@ -72,7 +71,7 @@ public class RoadBlock_Moving : MonoBehaviour
         }
 
         // Reverses once x passes a bound, so obj can overshoot a bound by up to one frame's step.
-        if (right == _true_)
+        if (right == true)
             if (!(obj.transform.localPosition.x <= x_right)) right = false;
 
         if (!(right))

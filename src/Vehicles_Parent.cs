@@ -45,7 +45,6 @@ public class Vehicles_Parent : MonoBehaviour
 
     public virtual void Update()
     {
-        var _true_ = true;
 
         var z = transform.position.z + speed * Time.deltaTime;
 
@@ -57,7 +56,7 @@ public class Vehicles_Parent : MonoBehaviour
 
         // After Reduce_Speed, brakes hard at 400 per second until speed is 10 or below; it may end
         // slightly under 10.
-        if (reduce_speed == _true_ && !(speed <= 10)) speed -= 400 * Time.deltaTime;
+        if (reduce_speed == true && !(speed <= 10)) speed -= 400 * Time.deltaTime;
 
         // Sideways drift happens only while x is strictly between −7.43 and 7.71, so a vehicle
         // stops at the road edge.
@@ -90,7 +89,7 @@ public class Vehicles_Parent : MonoBehaviour
 
         // A turn starts when the vehicle is less than 80 units ahead of the player; can_turn is
         // cleared at once so it runs only once.
-        if (!(transform.position.z >= player.transform.position.z + 80) && turn == 0 && can_turn == _true_)
+        if (!(transform.position.z >= player.transform.position.z + 80) && turn == 0 && can_turn == true)
             StartCoroutine(Turn());
     }
 

@@ -46,7 +46,6 @@ public class camera_point : MonoBehaviour
 
     public virtual void Update()
     {
-        var _true_ = true;
 
         // Reattaches to Player only while this camera's own crashed flag is false and it is
         // unparented.
@@ -54,9 +53,9 @@ public class camera_point : MonoBehaviour
 
         // On a crash the camera is detached so it keeps gliding forward at world height 2.15
         // instead of following the wreck.
-        if (Player.crashed == _true_) transform.parent = null;
+        if (Player.crashed == true) transform.parent = null;
 
-        if (Player.crashed == _true_)
+        if (Player.crashed == true)
         {
             var y = transform.position;
 
@@ -65,7 +64,7 @@ public class camera_point : MonoBehaviour
             transform.position = y;
         }
 
-        if (Player.crashed == _true_)
+        if (Player.crashed == true)
         {
             var z = transform.position.z + speed * Time.deltaTime;
 
@@ -84,7 +83,7 @@ public class camera_point : MonoBehaviour
 
         // Shake only during turbo: the y jitter grows with speed bands 40–80, 80–120 and above
         // 120; at exactly 80 or 120 neither neighbouring band applies.
-        if (Player.turbo == _true_ && !(crashed))
+        if (Player.turbo == true && !(crashed))
         {
             if (!(Player.speed <= 40 || Player.speed >= 80))
             {

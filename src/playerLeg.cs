@@ -15,12 +15,11 @@ public class playerLeg : MonoBehaviour {
 	
 	public IEnumerator  Check_Animation (){
 		
-		bool fx=true;
 
 		while (true)
 		{
 			
-		if(Controller.can_play==fx)
+		if(Controller.can_play==true)
 		{
 		transform.GetChild(0).GetComponent<Animation>().Play ();
 		}
