@@ -210,12 +210,12 @@ public class Challengers : MonoBehaviour {
 		 speed = 0;
 		 
 		GameObject effect_explode_clone;
-		effect_explode_clone = Instantiate(effect_explode) as GameObject;
+		effect_explode_clone = Instantiate(effect_explode);
 		effect_explode_clone.transform.position = transform.position;
 		effect_explode_clone.transform.parent = transform;
 		
 		GameObject effect_fire_clone;
-		effect_fire_clone = Instantiate(effect_fire) as GameObject;
+		effect_fire_clone = Instantiate(effect_fire);
 		effect_fire_clone.transform.position = transform.position;
 		effect_fire_clone.transform.parent = transform;
 	}

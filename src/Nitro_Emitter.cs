@@ -26,7 +26,7 @@ public class Nitro_Emitter : MonoBehaviour {
 			{
 			
 				GameObject effect_clone;
-				effect_clone = Instantiate(effect) as GameObject;
+				effect_clone = Instantiate(effect);
 				effect_clone.transform.position = transform.position;
 				Quaternion effect_rotation = effect_clone.transform.rotation;
 				// Copies only the raw y field of the rotation, not a whole angle.

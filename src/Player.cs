@@ -278,7 +278,7 @@ public class Player : MonoBehaviour {
 			Instantiate(effect_cracked_screen);
 		
 			GameObject effect_explode_clone;
-			effect_explode_clone = Instantiate(effect_explode) as GameObject;
+			effect_explode_clone = Instantiate(effect_explode);
 			effect_explode_clone.transform.position = transform.position;
 			
 			yield return new WaitForSeconds(1);

@@ -7,10 +7,9 @@ public class Score_Controller : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		int initial_score = 0 ;
 		// On the score-table canvases the running score is kept so the result screen shows it.
 		if(this.transform.root.name != "Canvas_ScoreTable_Next(Clone)" && this.transform.root.name != "Canvas_ScoreTable_Restart(Clone)")
-		score = (int)(float)initial_score;
+		score = 0;
 	}
 	
 	// Update is called once per frame
