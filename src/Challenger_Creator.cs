@@ -58,38 +58,33 @@ public class Challenger_Creator : MonoBehaviour {
 		while (true)
 		{
 			
-		int position;
+		int lane;
 		// Range(1, 6) gives lanes 1 to 5; the x values match the lane targets in Challengers.
-		position = UnityEngine.Random.Range (1, 6);
+		lane = UnityEngine.Random.Range (1, 6);
 		
-		if(position==1)
+		if(lane==1)
 		{
-		float x=-9.94f;
-		transform.position = new Vector3(x, transform.position.y, transform.position.z);
+		transform.position = new Vector3(-9.94f, transform.position.y, transform.position.z);
 		}
 		
-		if(position==2)
+		if(lane==2)
 		{
-		float x=-4.83f;
-		transform.position = new Vector3(x, transform.position.y, transform.position.z);
+		transform.position = new Vector3(-4.83f, transform.position.y, transform.position.z);
 		}
 		
-		if(position==3)
+		if(lane==3)
 		{
-		float x=0;
-		transform.position = new Vector3(x, transform.position.y, transform.position.z);
+		transform.position = new Vector3(0, transform.position.y, transform.position.z);
 		}
 		
-		if(position==4)
+		if(lane==4)
 		{
-		float x=5.03f;
-		transform.position = new Vector3(x, transform.position.y, transform.position.z);
+		transform.position = new Vector3(5.03f, transform.position.y, transform.position.z);
 		}
 		
-		if(position==5)
+		if(lane==5)
 		{
-		float x=9.78f;
-		transform.position = new Vector3(x, transform.position.y, transform.position.z);
+		transform.position = new Vector3(9.78f, transform.position.y, transform.position.z);
 		}
 		
 		
@@ -105,11 +100,9 @@ public class Challenger_Creator : MonoBehaviour {
 		// length.
 		challenger_obj = Instantiate(challenger[UnityEngine.Random.Range(0, challenger_qty)]);
 		
-		float x = transform.position.x;
-		challenger_obj.transform.position = new Vector3(x, challenger_obj.transform.position.y, challenger_obj.transform.position.z);
+		challenger_obj.transform.position = new Vector3(transform.position.x, challenger_obj.transform.position.y, challenger_obj.transform.position.z);
 		
-		float z = transform.position.z;
-		challenger_obj.transform.position = new Vector3(challenger_obj.transform.position.x, challenger_obj.transform.position.y, z);
+		challenger_obj.transform.position = new Vector3(challenger_obj.transform.position.x, challenger_obj.transform.position.y, transform.position.z);
 		
 		
 		}

@@ -5,28 +5,24 @@ public class Cracked_Screen : MonoBehaviour
     public virtual void Start()
     {
         // The int Range gives x from −141 to 77; the float y range includes its ends.
-        var x = Random.Range(-141, 78);
+        var local_position = transform.localPosition;
 
-        var y = transform.localPosition;
+        local_position.x = Random.Range(-141, 78);
 
-        y.x = x;
+        transform.localPosition = local_position;
 
-        transform.localPosition = y;
+        local_position = transform.localPosition;
 
-        var y1 = Random.Range(-225f, 9.3f);
+        local_position.y = Random.Range(-225f, 9.3f);
 
-        var y2 = transform.localPosition;
+        transform.localPosition = local_position;
 
-        y2.y = y1;
+        var angle = Random.Range(0, 225);
 
-        transform.localPosition = y2;
+        var local_rotation = transform.localRotation;
 
-        var z = Random.Range(0, 225);
+        local_rotation = Quaternion.Euler(local_rotation.eulerAngles.x, local_rotation.eulerAngles.y, angle);
 
-        var y3 = transform.localRotation;
-
-        y3 = Quaternion.Euler(y3.eulerAngles.x, y3.eulerAngles.y, z);
-
-        transform.localRotation = y3;
+        transform.localRotation = local_rotation;
     }
 }

@@ -71,67 +71,55 @@ public class RoadBlock_Creator : MonoBehaviour
 
             if (create_lane == 1)
             {
-                var x2 = position_01;
+                var position = transform.position;
 
-                var y1 = transform.position;
+                position.x = position_01;
 
-                y1.x = x2;
-
-                transform.position = y1;
+                transform.position = position;
             }
 
             if (create_lane == 2)
             {
-                var x = position_02;
+                var position = transform.position;
 
-                var y = transform.position;
+                position.x = position_02;
 
-                y.x = x;
-
-                transform.position = y;
+                transform.position = position;
             }
 
             if (create_lane == 3)
             {
-                var x1 = position_03;
+                var position = transform.position;
 
-                var y2 = transform.position;
+                position.x = position_03;
 
-                y2.x = x1;
-
-                transform.position = y2;
+                transform.position = position;
             }
 
             if (create_lane == 4)
             {
-                var x3 = position_04;
+                var position = transform.position;
 
-                var y3 = transform.position;
+                position.x = position_04;
 
-                y3.x = x3;
-
-                transform.position = y3;
+                transform.position = position;
             }
 
             // Random.Range(0, object_qty) excludes object_qty, so the index stays below it.
             var object_create = GameObject.Instantiate(@object[Random.Range(0, object_qty)]);
 
-            var x4 = transform.position.x;
+            var object_position = object_create.transform.position;
 
-            var y4 = object_create.transform.position;
+            object_position.x = transform.position.x;
 
-            y4.x = x4;
-
-            object_create.transform.position = y4;
+            object_create.transform.position = object_position;
 
             // The spawned object takes x and z from the creator and keeps its prefab y.
-            var z = transform.position.z;
+            object_position = object_create.transform.position;
 
-            var y5 = object_create.transform.position;
+            object_position.z = transform.position.z;
 
-            y5.z = z;
-
-            object_create.transform.position = y5;
+            object_create.transform.position = object_position;
         }
     }
 }

@@ -22,25 +22,21 @@ public class RoadBlock_Moving : MonoBehaviour
         {
             right = true;
 
-            var x = Random.Range(x_left, x_right);
+            var local_position = obj.transform.localPosition;
 
-            var y = obj.transform.localPosition;
+            local_position.x = Random.Range(x_left, x_right);
 
-            y.x = x;
-
-            obj.transform.localPosition = y;
+            obj.transform.localPosition = local_position;
         }
         else
         {
             right = false;
 
-            var x1 = Random.Range(x_left, x_right);
+            var local_position = obj.transform.localPosition;
 
-            var y1 = obj.transform.localPosition;
+            local_position.x = Random.Range(x_left, x_right);
 
-            y1.x = x1;
-
-            obj.transform.localPosition = y1;
+            obj.transform.localPosition = local_position;
         }
     }
 
@@ -50,24 +46,20 @@ public class RoadBlock_Moving : MonoBehaviour
         if (right == true)
         {
             // Drifts at 0.2 local units per second.
-            var x = obj.transform.localPosition.x + 0.2f * Time.deltaTime;
+            var local_position = obj.transform.localPosition;
 
-            var y = obj.transform.localPosition;
+            local_position.x += 0.2f * Time.deltaTime;
 
-            y.x = x;
-
-            obj.transform.localPosition = y;
+            obj.transform.localPosition = local_position;
         }
 
         if (!(right))
         {
-            var x1 = obj.transform.localPosition.x - 0.2f * Time.deltaTime;
+            var local_position = obj.transform.localPosition;
 
-            var y1 = obj.transform.localPosition;
+            local_position.x -= 0.2f * Time.deltaTime;
 
-            y1.x = x1;
-
-            obj.transform.localPosition = y1;
+            obj.transform.localPosition = local_position;
         }
 
         // Reverses once x passes a bound, so obj can overshoot a bound by up to one frame's step.

@@ -17,8 +17,7 @@ public class SideBlock : MonoBehaviour {
 		{
 		player = GameObject.Find("Player");
 		}
-		float z = player.transform.position.z;
-		transform.position = new Vector3(transform.position.x, transform.position.y, z);
+		transform.position = new Vector3(transform.position.x, transform.position.y, player.transform.position.z);
 	
 	}
 	

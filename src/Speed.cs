@@ -15,35 +15,29 @@ public class Speed : MonoBehaviour
 
         if (x_position == 1)
         {
-            var x = -6.7f;
+            var local_position = transform.localPosition;
 
-            var y = transform.localPosition;
+            local_position.x = -6.7f;
 
-            y.x = x;
-
-            transform.localPosition = y;
+            transform.localPosition = local_position;
         }
 
         if (x_position == 2)
         {
-            var x1 = 0;
+            var local_position = transform.localPosition;
 
-            var y1 = transform.localPosition;
+            local_position.x = 0;
 
-            y1.x = x1;
-
-            transform.localPosition = y1;
+            transform.localPosition = local_position;
         }
 
         if (x_position == 3)
         {
-            var x2 = 6.7f;
+            var local_position = transform.localPosition;
 
-            var y2 = transform.localPosition;
+            local_position.x = 6.7f;
 
-            y2.x = x2;
-
-            transform.localPosition = y2;
+            transform.localPosition = local_position;
         }
     }
 

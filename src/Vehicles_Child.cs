@@ -15,21 +15,17 @@ public class Vehicles_Child : MonoBehaviour
     {
         var object_obj = GameObject.Instantiate(@object[Random.Range(0, object_qty)]);
 
-        var x = transform.position.x;
+        var object_position = object_obj.transform.position;
 
-        var y = object_obj.transform.position;
+        object_position.x = transform.position.x;
 
-        y.x = x;
+        object_obj.transform.position = object_position;
 
-        object_obj.transform.position = y;
+        object_position = object_obj.transform.position;
 
-        var z = transform.position.z;
+        object_position.z = transform.position.z;
 
-        var y1 = object_obj.transform.position;
-
-        y1.z = z;
-
-        object_obj.transform.position = y1;
+        object_obj.transform.position = object_position;
 
         yield return new WaitForSeconds(0.1f);
 

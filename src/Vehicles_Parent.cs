@@ -46,13 +46,11 @@ public class Vehicles_Parent : MonoBehaviour
     public virtual void Update()
     {
 
-        var z = transform.position.z + speed * Time.deltaTime;
+        var position = transform.position;
 
-        var y = transform.position;
+        position.z += speed * Time.deltaTime;
 
-        y.z = z;
-
-        transform.position = y;
+        transform.position = position;
 
         // After Reduce_Speed, brakes hard at 400 per second until speed is 10 or below; it may end
         // slightly under 10.
@@ -64,24 +62,20 @@ public class Vehicles_Parent : MonoBehaviour
         {
             if (turn == 1)
             {
-                var x = transform.position.x - 3 * Time.deltaTime;
+                position = transform.position;
 
-                var y1 = transform.position;
+                position.x -= 3 * Time.deltaTime;
 
-                y1.x = x;
-
-                transform.position = y1;
+                transform.position = position;
             }
 
             if (turn == 2)
             {
-                var x1 = transform.position.x + 3 * Time.deltaTime;
+                position = transform.position;
 
-                var y2 = transform.position;
+                position.x += 3 * Time.deltaTime;
 
-                y2.x = x1;
-
-                transform.position = y2;
+                transform.position = position;
             }
         }
 

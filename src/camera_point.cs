@@ -21,27 +21,27 @@ public class camera_point : MonoBehaviour
 
         yield return new WaitForSeconds(0.01f);
 
-        var y = transform.localPosition;
+        var local_position = transform.localPosition;
 
-        y.y = 2.15f;
+        local_position.y = 2.15f;
 
-        transform.localPosition = y;
-
-        yield return new WaitForSeconds(0.01f);
-
-        var y1 = transform.localPosition;
-
-        y1.y = 2.15f;
-
-        transform.localPosition = y1;
+        transform.localPosition = local_position;
 
         yield return new WaitForSeconds(0.01f);
 
-        var y2 = transform.localPosition;
+        local_position = transform.localPosition;
 
-        y2.y = 2.15f;
+        local_position.y = 2.15f;
 
-        transform.localPosition = y2;
+        transform.localPosition = local_position;
+
+        yield return new WaitForSeconds(0.01f);
+
+        local_position = transform.localPosition;
+
+        local_position.y = 2.15f;
+
+        transform.localPosition = local_position;
     }
 
     public virtual void Update()
@@ -57,22 +57,20 @@ public class camera_point : MonoBehaviour
 
         if (Player.crashed == true)
         {
-            var y = transform.position;
+            var position = transform.position;
 
-            y.y = 2.15f;
+            position.y = 2.15f;
 
-            transform.position = y;
+            transform.position = position;
         }
 
         if (Player.crashed == true)
         {
-            var z = transform.position.z + speed * Time.deltaTime;
+            var position = transform.position;
 
-            var x = transform.position;
+            position.z += speed * Time.deltaTime;
 
-            x.z = z;
-
-            transform.position = x;
+            transform.position = position;
 
             // Glide speed drops by 20 per second and is clamped at 0, so starting from 40 the
             // camera stops after two seconds.
@@ -87,35 +85,29 @@ public class camera_point : MonoBehaviour
         {
             if (!(Player.speed <= 40 || Player.speed >= 80))
             {
-                var y4 = Random.Range(2.15f, 2.156f);
+                var local_position = transform.localPosition;
 
-                var y3 = transform.localPosition;
+                local_position.y = Random.Range(2.15f, 2.156f);
 
-                y3.y = y4;
-
-                transform.localPosition = y3;
+                transform.localPosition = local_position;
             }
 
             if (!(Player.speed <= 80 || Player.speed >= 120))
             {
-                var y6 = Random.Range(2.15f, 2.16f);
+                var local_position = transform.localPosition;
 
-                var y5 = transform.localPosition;
+                local_position.y = Random.Range(2.15f, 2.16f);
 
-                y5.y = y6;
-
-                transform.localPosition = y5;
+                transform.localPosition = local_position;
             }
 
             if (!(Player.speed <= 120))
             {
-                var y8 = Random.Range(2.15f, 2.17f);
+                var local_position = transform.localPosition;
 
-                var y7 = transform.localPosition;
+                local_position.y = Random.Range(2.15f, 2.17f);
 
-                y7.y = y8;
-
-                transform.localPosition = y7;
+                transform.localPosition = local_position;
             }
         }
     }
