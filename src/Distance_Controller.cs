@@ -17,7 +17,6 @@ public class Distance_Controller : MonoBehaviour
 
     public virtual void Update()
     {
-
         if (player == null) player = GameObject.Find("Player");
 
         // Physics speed divided by 8 accumulates while play is on, so 80 units/s adds 10 per

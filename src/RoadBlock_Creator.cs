@@ -61,7 +61,6 @@ public class RoadBlock_Creator : MonoBehaviour
 
     public virtual void Create()
     {
-
         // Nothing is spawned before the countdown sets can_play, although the threshold still
         // advances.
         if (Controller.can_play == true)

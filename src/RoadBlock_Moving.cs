@@ -42,7 +42,6 @@ public class RoadBlock_Moving : MonoBehaviour
 
     public virtual void Update()
     {
-
         if (right == true)
         {
             // Drifts at 0.2 local units per second.

@@ -45,7 +45,6 @@ public class Vehicles_Parent : MonoBehaviour
 
     public virtual void Update()
     {
-
         var position = transform.position;
 
         position.z += speed * Time.deltaTime;

@@ -46,7 +46,6 @@ public class camera_point : MonoBehaviour
 
     public virtual void Update()
     {
-
         // Reattaches to Player only while this camera's own crashed flag is false and it is
         // unparented.
         if (crashed == false && transform.parent == null) transform.parent = GameObject.Find("Player").transform;
