@@ -19,11 +19,11 @@ public class Level_Trigger : MonoBehaviour {
 			
 			// Range with ints excludes the upper bound, so level_qty must not exceed the array
 			// length.
-			GameObject levels = Instantiate(level[Random.Range (0,level_qty)]);
+			GameObject level_obj = Instantiate(level[Random.Range (0,level_qty)]);
 			
 			// New section is placed distance units past this section along z.
-			levels.transform.position = new Vector3 (levels.transform.position.x,levels.transform.position.y,transform.parent.transform.position.z + distance);
-			levels.name = "level";
+			level_obj.transform.position = new Vector3 (level_obj.transform.position.x,level_obj.transform.position.y,transform.parent.transform.position.z + distance);
+			level_obj.name = "level";
 		}
 	}
 	
